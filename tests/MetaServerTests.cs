@@ -31,4 +31,10 @@ public class MetaServerTests
             File.ReadAllLines(Path.Combine(dir, "C:\\Windows\\WinSig.ini")));
         Directory.Delete(dir, true);
     }
+
+    [Fact]
+    public void UninstallRunsToTheEnd()
+    {
+        new MetaServer.Setup.MetaServer().Uninstall(new Hashtable());
+    }
 }
