@@ -18,7 +18,7 @@ namespace GaltaTra.Utils
             // A missing file is read as empty and created by the write below.
             var lines = new List<string>(File.Exists(path) ? File.ReadAllLines(path) : new string[0]);
 
-            // The index after the section's last non-blank line; -1 while the section is not found.
+            // Where the line goes: the key's own line, else after the section's last non-blank line; -1 while the section is not found.
             int end = -1;
             bool inSection = false;
 
@@ -41,9 +41,10 @@ namespace GaltaTra.Utils
 
                     if (eq > 0 && string.Equals(line.Substring(0, eq).Trim(), key, StringComparison.OrdinalIgnoreCase))
                     {
-                        lines[i] = key + "=" + value;
-                        File.WriteAllLines(path, lines);
-                        return;
+                        // The key's line is taken out, and the insert below puts the new one in its place.
+                        lines.RemoveAt(i);
+                        end = i;
+                        break;
                     }
 
                     end = i + 1;
