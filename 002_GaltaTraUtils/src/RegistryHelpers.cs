@@ -28,8 +28,9 @@ namespace GaltaTra.Utils
             }
 
             // Opens read-only and returns null when the sub-path does not exist; the base key is
-            // not disposed here.
+            // disposed here, the sub-key stays open for the caller.
             var reg = local.OpenSubKey(keyPath);
+            local.Dispose();
 
             return reg;
         }
@@ -44,6 +45,7 @@ namespace GaltaTra.Utils
             }
 
             var reg = local.OpenSubKey(keyPath);            
+            local.Dispose();
 
             return reg;
         }
@@ -54,14 +56,16 @@ namespace GaltaTra.Utils
 
             // Yields null both for a missing key and for a missing value name, so callers cannot
             // tell them apart.
-            return reg == null ? null : reg.GetValue(keyName);
+            using (reg)
+                return reg == null ? null : reg.GetValue(keyName);
         }
 
         public static object GetRegistryValueHKCU(string keyPath, string keyName)
         {
             var reg = GetRegistryKeyHKCU(keyPath);
 
-            return reg == null ? null : reg.GetValue(keyName);
+            using (reg)
+                return reg == null ? null : reg.GetValue(keyName);
         }
     }
 }
